@@ -42,6 +42,9 @@ namespace WinampQuickSkip
             if (disposing && (components != null))
             {
                 components.Dispose();
+                // Mono's NotifyIcon doesn't join the container it is given, so it is disposed
+                // here, while the display is still open, not by its finalizer at exit.
+                notifyIcon1.Dispose();
             }
             base.Dispose(disposing);
         }
