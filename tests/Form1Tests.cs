@@ -11,7 +11,7 @@ using WinampQuickSkip.Properties;
 using WinAmpControl;
 using Xunit;
 
-// Each test drives a real Form1, made as Program.Main makes it, with the settings reset, a
+// Each test drives a real Form1, made as Program.Main makes it, with no settings saved, a
 // playlists folder of its own and the stand-ins of stubs/ for the player, the hook and the mute.
 public class Form1Tests : IDisposable
 {
