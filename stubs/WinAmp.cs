@@ -99,11 +99,7 @@ namespace WinAmpControl
 
         public string SongTitle
         {
-            get
-            {
-                Advance();
-                return Current == null ? "" : Current.Title;
-            }
+            get { return Current == null ? "" : Current.Title; }
         }
 
         public PlayStatus Status
@@ -153,6 +149,7 @@ namespace WinAmpControl
         // lParam. Deleting the current entry steps back, so that the next track is the one after it.
         public int SendCustomMessageToPE(int msg, int wParam, int lParam)
         {
+            Advance();
             if (msg == 0x400 && wParam == 100)
                 return current;
             if (msg == 0x400 && wParam == 104 && lParam >= 0 && lParam < playlist.Count)
@@ -188,17 +185,21 @@ namespace WinAmpControl
 
         Entry Current
         {
-            get { return current >= 0 && current < playlist.Count ? playlist[current] : null; }
+            get
+            {
+                Advance();
+                return current >= 0 && current < playlist.Count ? playlist[current] : null;
+            }
         }
 
         // Goes on to the next entry when the current one has played to its end, and stops after
         // the last one.
         void Advance()
         {
-            while (status == PlayStatus.Playing && Current != null && Current.Length > 0
-                && played + (DateTime.Now - resumed).TotalSeconds >= Current.Length)
+            while (status == PlayStatus.Playing && current >= 0 && current < playlist.Count && playlist[current].Length > 0
+                && played + (DateTime.Now - resumed).TotalSeconds >= playlist[current].Length)
             {
-                resumed = resumed.AddSeconds(Current.Length - played);
+                resumed = resumed.AddSeconds(playlist[current].Length - played);
                 played = 0;
                 current++;
             }
