@@ -136,7 +136,7 @@ namespace WinAmpControl
             get
             {
                 Advance();
-                return status == PlayStatus.Playing ? played + (DateTime.Now - resumed).TotalSeconds : played;
+                return Played;
             }
         }
 
@@ -192,12 +192,18 @@ namespace WinAmpControl
             }
         }
 
+        // Seconds of the current entry played so far.
+        double Played
+        {
+            get { return status == PlayStatus.Playing ? played + (DateTime.Now - resumed).TotalSeconds : played; }
+        }
+
         // Goes on to the next entry when the current one has played to its end, and stops after
         // the last one.
         void Advance()
         {
             while (status == PlayStatus.Playing && current >= 0 && current < playlist.Count && playlist[current].Length > 0
-                && played + (DateTime.Now - resumed).TotalSeconds >= playlist[current].Length)
+                && Played >= playlist[current].Length)
             {
                 resumed = resumed.AddSeconds(playlist[current].Length - played);
                 played = 0;
