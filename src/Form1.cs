@@ -16,6 +16,7 @@ namespace WinampQuickSkip
         WinAmpControl.WinAmp wa;
 
         string lastTitle, lastRemovedPath, sCurrentFolder;
+        bool bMuted;
 
         Hashtable ht;
 
@@ -98,6 +99,7 @@ namespace WinampQuickSkip
             if (WinampQuickSkip.Properties.Settings.Default.ToggleMute)
             {
                 SendMessageW(this.Handle, WM_APPCOMMAND, this.Handle, (IntPtr)APPCOMMAND_VOLUME_MUTE);
+                bMuted = true;
             }
 
             wa = new WinAmpControl.WinAmp();
@@ -430,16 +432,16 @@ namespace WinampQuickSkip
             ((ToolStripMenuItem)sender).Checked = true;
 
             wa.ClearPlaylist();
-            // Built from the PlaylistsFolder setting, whereas SavePlaylist uses sCurrentFolder.
-            // The two differ after the folder is changed in settings without a restart.
-            wa.LoadPlaylist(WinampQuickSkip.Properties.Settings.Default.PlaylistsFolder + "\\" + WinampQuickSkip.Properties.Settings.Default.CurrentPlaylist + ".m3u");
+            // Built from sCurrentFolder, as in SavePlaylist, so a folder changed in settings only
+            // takes effect after a restart.
+            wa.LoadPlaylist(sCurrentFolder + "\\" + WinampQuickSkip.Properties.Settings.Default.CurrentPlaylist + ".m3u");
 
             WinampQuickSkip.Properties.Settings.Default.Save();
         }
 
         private void closeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (WinampQuickSkip.Properties.Settings.Default.ToggleMute)
+            if (bMuted)
             {
                 //need to restore it (also if hotkey closed from fullscreen app)
                 SendMessageW(this.Handle, WM_APPCOMMAND, this.Handle, (IntPtr)APPCOMMAND_VOLUME_MUTE);

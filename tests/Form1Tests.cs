@@ -230,6 +230,13 @@ public class Form1Tests : IDisposable
         Assert.Equal("Rock", Playlists().Single(item => item.Checked).Text);
         Settings.Default.Reload();
         Assert.Equal("Rock", Settings.Default.CurrentPlaylist);
+
+        // A folder changed in settings waits for a restart: the menu's playlists still load.
+        Click("settingsToolStripMenuItem");
+        Field<TextBox>("txtPLPath").Text = Path.GetTempPath();
+        AnswerDialogs(() => Field<Button>("cmdOK").PerformClick());
+        Playlists().Single(item => item.Text == "Jazz").PerformClick();
+        Assert.Equal("j1", Player.SongTitle);
     }
 
     [Fact]
@@ -298,6 +305,8 @@ public class Form1Tests : IDisposable
         Thread ui = new Thread(() =>
         {
             Start();
+            // The mute that start applied is restored even when the option is turned off since.
+            Click("toggleMuteToolStripMenuItem");
             Click("closeToolStripMenuItem");
         });
         ui.Start();
