@@ -382,12 +382,12 @@ namespace WinampQuickSkip
         {
             try
             {
-                Process processName = new Process();
+                Process process = new Process();
 
-                processName.StartInfo.UseShellExecute = true;
+                process.StartInfo.UseShellExecute = true;
 
-                processName.StartInfo.FileName = "http://sourceforge.net/docman/?group_id=205586";
-                processName.Start();
+                process.StartInfo.FileName = "http://sourceforge.net/docman/?group_id=205586";
+                process.Start();
 
             }
             catch (Exception)
@@ -400,12 +400,12 @@ namespace WinampQuickSkip
         {
             try
             {
-                Process processName = new Process();
+                Process process = new Process();
 
-                processName.StartInfo.UseShellExecute = true;
+                process.StartInfo.UseShellExecute = true;
 
-                processName.StartInfo.FileName = "http://sourceforge.net/project/showfiles.php?group_id=205586";
-                processName.Start();
+                process.StartInfo.FileName = "http://sourceforge.net/project/showfiles.php?group_id=205586";
+                process.Start();
 
             }
             catch (Exception)
